@@ -13,6 +13,8 @@ using UnityEngine;
 public partial class Host
 {
 	readonly Dictionary<string, List<object>> shared = new Dictionary<string, List<object>>();
+	/// <summary>The scripts' statics as a new run starts with them.</summary>
+	static Dictionary<FieldInfo, object> initial;
 	readonly HashSet<string> prefabs = new HashSet<string>(), hidden = new HashSet<string>();
 
 	public static void Main()
@@ -30,13 +32,12 @@ public partial class Host
 		Engine.Out = output;
 		if (seed is int s)
 			UnityEngine.Random.InitState(s);
-		foreach (var type in typeof(animar).Assembly.GetTypes())
-		{
-			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
-		}
+		initial ??= typeof(animar).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+		foreach (var (f, value) in initial)
+			f.SetValue(null, value);
 		AddScenes();
+		Load(0);
 	}
 
 	public void Do(string line)

@@ -8,9 +8,9 @@ public class AnimalsTests
 	public void TapsWalkThroughTheAnimalsAndWrapToTheChick()
 	{
 		var lines = Play.Run(new[] { "scene 2" }.Concat(Play.Taps("Animales", 5)).Append("show Animales")
-			.Concat(Play.Taps("Animales", 42)).Append("show Main Camera").ToArray());
+			.Concat(Play.Taps("Animales", 42)).Append("show Main Camera").ToArray()).After("scene 2 loaded");
 		int fifth = Array.IndexOf(lines, "gallina shown");
-		Assert.Equal(new[] { "pollito: animation a", "pollito: animation b queued", "Animales: plays a" }, lines.Skip(1).Take(3));
+		Assert.Equal(new[] { "pollito: animation a", "pollito: animation b queued", "Animales: plays a" }, lines.Take(3));
 		Assert.Equal(new[] { "Animales: stops b, a, c, c", "pollito hidden", "gallina shown", "gallina: animation c queued", "Animales: plays a" }, lines.Skip(fifth - 2).Take(5));
 		Assert.Contains("BoxCollider: center (0, 0, 0), size (0.08, 0.6, 0.12), enabled true", lines.Skip(fifth).First(l => l.Contains("BoxCollider")));
 		Assert.Contains("Main Camera: field of view 25", lines);

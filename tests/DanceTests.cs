@@ -10,8 +10,8 @@ public class DanceTests
 	[Fact]
 	public void TheFirstTapDancesAndLocksTheFigureForHalfASecond()
 	{
-		var lines = Play.Run("scene 1", "tap Personaje", "tap Personaje", "wait 0.5", "tap Personaje");
-		Assert.Equal(new[] { "Personaje: trigger 03Nianio", "Personaje: plays nianio, looping", "Caballito: trigger bailaCaballito" }, lines.Skip(1).Take(3));
+		var lines = Play.Run("scene 1", "tap Personaje", "tap Personaje", "wait 0.5", "tap Personaje").After("scene 1 loaded");
+		Assert.Equal(new[] { "Personaje: trigger 03Nianio", "Personaje: plays nianio, looping", "Caballito: trigger bailaCaballito" }, lines.Take(3));
 		Assert.Equal(4, lines.Count(l => l.EndsWith("trigger bailaLucecita")));
 		Assert.Equal(1, lines.Count(l => l == "tap Personaje: nothing was hit"));
 		Assert.Equal(new[] { "Personaje: stops nianio", "Personaje: plays salta1", "Personaje: trigger 01Relajado", "cabezaPersonaje hidden" },
@@ -39,9 +39,9 @@ public class DanceTests
 	[InlineData("Perrito", "ladraPerrito", "ap", "2.18")]
 	public void ACompanionCallsAndTakesNoTapMeanwhile(string name, string trigger, string clip, string almost)
 	{
-		var lines = Play.Run("scene 1", "tap " + name, "tap Personaje", "wait " + almost, "tap " + name, "wait 0.02", "tap Personaje", "tap " + name);
+		var lines = Play.Run("scene 1", "tap " + name, "tap Personaje", "wait " + almost, "tap " + name, "wait 0.02", "tap Personaje", "tap " + name).After("scene 1 loaded");
 		Assert.Equal(new[] { $"{name}: trigger {trigger}", $"{name}: plays {clip}", "tap Personaje: nothing was hit",
-			$"tap {name}: nothing was hit", "Personaje: trigger 03Nianio" }, lines.Skip(1).Take(5));
+			$"tap {name}: nothing was hit", "Personaje: trigger 03Nianio" }, lines.Take(5));
 		Assert.Equal(new[] { $"{name}: trigger {trigger}", $"{name}: plays {clip}", "" }, lines.TakeLast(3));
 	}
 
@@ -61,8 +61,8 @@ public class DanceTests
 	[Fact]
 	public void TheColourButtonPaintsARandomColour()
 	{
-		var lines = Play.Run("scene 1", "press BotonColor BotonColor", "press BotonColor BotonColor");
-		Assert.Equal(new[] { "BotonColor: plays boton", "BotonColor: shader Reflective/Specular" }, lines.Skip(1).Take(2));
+		var lines = Play.Run("scene 1", "press BotonColor BotonColor", "press BotonColor BotonColor").After("scene 1 loaded");
+		Assert.Equal(new[] { "BotonColor: plays boton", "BotonColor: shader Reflective/Specular" }, lines.Take(2));
 		var colours = lines.Where(l => l.StartsWith("BotonColor: colour")).ToArray();
 		Assert.Equal(2, colours.Length);
 		Assert.NotEqual(colours[0], colours[1]);

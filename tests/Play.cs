@@ -14,8 +14,11 @@ static class Play
 		var host = new Host(output, 7);
 		foreach (var c in commands)
 			host.Do(c);
-		return output.ToString().Split('\n').Select(l => l.Length > 8 ? l.Substring(8).TrimEnd() : "").ToArray();
+		return output.ToString().Split('\n').Select(l => l.Length > 8 ? l.Substring(8).Trim() : "").ToArray();
 	}
+
+	/// <summary>What was printed after the last such line, such as "scene 2 loaded".</summary>
+	public static string[] After(this string[] lines, string line) => lines.Skip(System.Array.LastIndexOf(lines, line) + 1).ToArray();
 
 	/// <summary>The commands, and a tap of the same object n times.</summary>
 	public static string[] Taps(string name, int n) => Enumerable.Repeat("tap " + name, n).ToArray();
