@@ -132,7 +132,7 @@ public partial class Host
 			});
 	}
 
-	/// <summary>The world changed something: a member of a component, or of a struct inside it (WheelCollider.groundHit.point).</summary>
+	/// <summary>The world changed something: a member of a component, or of a struct inside it (WheelCollider.groundHit.point); a rotation is given in Euler angles.</summary>
 	void Set(string name, string[] path, string value)
 	{
 		object target = Named(name)?.GetComponent(path[0]);
@@ -148,7 +148,8 @@ public partial class Host
 		var p = target.GetType().GetProperty(path[i]);
 		var type = f?.FieldType ?? p?.PropertyType ?? throw new ArgumentException($"no member {path[i]}");
 		object v = i < path.Length - 1 ? Assign(f != null ? f.GetValue(target) : p.GetValue(target), path, i + 1, value)
-			: type == typeof(Vector3) ? Vector(value) : Convert.ChangeType(value, type);
+			: type == typeof(Vector3) ? Vector(value) : type == typeof(Quaternion) ? Quaternion.Euler(Vector(value).x, Vector(value).y, Vector(value).z)
+			: Convert.ChangeType(value, type);
 		if (f != null)
 			f.SetValue(target, v);
 		else
@@ -188,7 +189,7 @@ public partial class Host
 	{
 		null => "null",
 		UnityEngine.Object o => o ? o.name : "null",
-		float f => f.ToString("0.###"),
+		float f => Mathf.Show(f),
 		bool b => b ? "true" : "false",
 		string s => $"\"{s}\"",
 		IEnumerable e => $"[{string.Join(", ", e.Cast<object>().Select(Format))}]",

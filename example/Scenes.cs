@@ -102,9 +102,9 @@ public partial class Host
 		var wheels = new WheelCollider[4];
 		for (int i = 0; i < 4; i++)
 		{
-			var g = At(Obj(prefix + names[i], typeof(WheelCollider)), i % 2 == 0 ? -1 : 1, 0.5f, i < 2 ? 1.5f : -1.5f, car.transform);
+			var g = At(Obj(prefix + names[i], typeof(WheelCollider)), i % 2 == 0 ? -1 : 1, 0.625f, i < 2 ? 1.5f : -1.5f, car.transform);
 			var w = wheels[i] = g.GetComponent<WheelCollider>();
-			(w.radius, w.suspensionDistance, w.isGrounded) = (0.4f, 0.2f, true);
+			(w.radius, w.suspensionDistance, w.isGrounded) = (0.5f, 0.25f, true);
 			w.groundHit.point = new Vector3(g.transform.position.x, Physics.groundHeight, g.transform.position.z);
 			At(Obj(prefix + names[i] + "Modelo", typeof(WheelAlignment_Script)), 0, 0, 0, g.transform).GetComponent<WheelAlignment_Script>().CorrespondingCollider = w;
 		}

@@ -146,6 +146,8 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public float sidewaysSlip;
+
+		public override string ToString() => $"point {point}, sidewaysSlip {Mathf.Show(sidewaysSlip)}";
 	}
 
 	public class WheelCollider : Collider

@@ -13,7 +13,7 @@ namespace UnityEngine
 			this.y = y;
 		}
 
-		public override string ToString() => $"({x:0.###}, {y:0.###})";
+		public override string ToString() => $"({Mathf.Show(x)}, {Mathf.Show(y)})";
 	}
 
 	public struct Vector3
@@ -44,7 +44,7 @@ namespace UnityEngine
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 
-		public override string ToString() => $"({x:0.###}, {y:0.###}, {z:0.###})";
+		public override string ToString() => $"({Mathf.Show(x)}, {Mathf.Show(y)}, {Mathf.Show(z)})";
 	}
 
 	/// <summary>A unit quaternion; Euler angles in degrees, applied z, then x, then y, as Unity does.</summary>
@@ -160,6 +160,8 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) => MathF.Abs(f);
 		internal static float Clamp01(float t) => Math.Clamp(t, 0, 1);
+		/// <summary>For the printed lines: three decimals at most, and no negative zero.</summary>
+		public static string Show(float f) => (MathF.Round(f, 3) + 0f).ToString("0.###");
 		internal static float Repeat(float t, float length) => t - MathF.Floor(t / length) * length;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
