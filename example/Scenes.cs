@@ -13,6 +13,13 @@ public partial class Host
 
 	static AudioClip Clip(string name, float length) => new AudioClip { name = name, length = length };
 
+	static void Loop(AudioSource source, string clip)
+	{
+		source.clip = Clip(clip, 60);
+		source.loop = true;
+		source.Play();
+	}
+
 	static GameObject At(GameObject g, float x, float y, float z, Transform parent = null)
 	{
 		g.transform.parent = parent;
@@ -30,10 +37,7 @@ public partial class Host
 		RenderSettings.fogDensity = 0.01f;
 		Physics.groundHeight = 22;
 		var camera = At(Obj("Main Camera", typeof(Camera), typeof(AudioSource), typeof(SmoothFollow), typeof(underwater), typeof(fullscreen)), 250, 30, 180);
-		var music = camera.GetComponent<AudioSource>();
-		music.clip = Clip("musica", 60);
-		music.loop = true;
-		music.Play();
+		Loop(camera.GetComponent<AudioSource>(), "musica");
 		camera.GetComponent<SmoothFollow>().enabled = false;
 
 		Obj("Canvas", typeof(BotonesUI), typeof(AudioSource));
@@ -50,10 +54,7 @@ public partial class Host
 			flower.tag = "flor" + (i + 1);
 			Share(flower.tag, flower);
 		}
-		var datos = Obj("Datos", typeof(datos), typeof(AudioSource)).GetComponent<AudioSource>();
-		datos.clip = Clip("motor", 2);
-		datos.loop = true;
-		datos.Play();
+		Loop(Obj("Datos", typeof(datos), typeof(AudioSource)).GetComponent<AudioSource>(), "motor");
 		Engine.Prefab(Obj("bidon", typeof(BoxCollider))).tag = "gasoil";
 		At(Obj("posicionBidon"), 260, 23, 220);
 		At(Obj("startPosition"), 250, 22, 200);

@@ -32,7 +32,7 @@ namespace UnityEngine
 		/// <summary>The host's scenes by build index; each builds its objects.</summary>
 		public static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		public static readonly List<GameObject> objects = new List<GameObject>();
-		public static double time => frame / 60.0;
+		internal static double time => frame / 60.0;
 		static int frame;
 		internal static int? pendingScene;
 		internal static bool loading;
@@ -59,7 +59,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Active objects of the scene, in the order they were made.</summary>
-		public static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
+		internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
 
 		/// <summary>For the host: marks an object, and its children, as a prefab, outside the scene.</summary>
 		public static GameObject Prefab(GameObject g)

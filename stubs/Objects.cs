@@ -32,7 +32,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public bool activeSelf { get; private set; } = true;
+		internal bool activeSelf = true;
 		internal bool prefab, destroyed, awoken;
 		internal readonly List<Component> components = new List<Component>();
 		internal readonly List<GameObject> children = new List<GameObject>();
@@ -57,7 +57,6 @@ namespace UnityEngine
 		}
 
 		public Component AddComponent(Type type) => Add((Component)Activator.CreateInstance(type));
-		public T AddComponent<T>() where T : Component, new() => (T)Add(new T());
 
 		public void SetActive(bool value)
 		{
@@ -121,7 +120,6 @@ namespace UnityEngine
 		internal override bool alive => gameObject.alive;
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
 

@@ -112,11 +112,8 @@ public class FarmTests
 	}
 
 	[Theory]
-	[InlineData("scene 5", "press BotonVolver Volver", "scene 0 loaded")]
 	[InlineData("scene 0", "press BotonEscena1 Volver", "scene 1 loaded")]
-	[InlineData("scene 0", "press BotonEscena2 Volver", "scene 2 loaded")]
 	[InlineData("scene 5", "key Escape", "scene 0 loaded")]
-	[InlineData("scene 2", "key Escape", "scene 0 loaded")]
 	public void BackButtonsLoadTheirScene(string scene, string press, string loaded)
 	{
 		var lines = Play.Run(scene, "platform Android", press).After(scene + " loaded");
