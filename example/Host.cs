@@ -99,14 +99,7 @@ public partial class Host
 		if (c == null || !c.enabled)
 			Engine.Print($"tap {name}: nothing was hit");
 		else
-			Engine.Frame(() => Send(g, "OnMouseUp"));
-	}
-
-	static void Send(GameObject g, string message, params object[] args)
-	{
-		if (g.activeInHierarchy)
-			foreach (var b in g.GetComponents<MonoBehaviour>())
-				Engine.Send(b, message, args);
+			Engine.Frame(() => Engine.Send(g, "OnMouseUp"));
 	}
 
 	void Press(string name, string method)
@@ -127,8 +120,8 @@ public partial class Host
 		else
 			Engine.Frame(() =>
 			{
-				Send(a, "OnTriggerEnter", cb);
-				Send(b, "OnTriggerEnter", ca);
+				Engine.Send(a, "OnTriggerEnter", cb);
+				Engine.Send(b, "OnTriggerEnter", ca);
 			});
 	}
 
@@ -148,8 +141,7 @@ public partial class Host
 		var p = target.GetType().GetProperty(path[i]);
 		var type = f?.FieldType ?? p?.PropertyType ?? throw new ArgumentException($"no member {path[i]}");
 		object v = i < path.Length - 1 ? Assign(f != null ? f.GetValue(target) : p.GetValue(target), path, i + 1, value)
-			: type == typeof(Vector3) ? Vector(value) : type == typeof(Quaternion) ? Quaternion.Euler(Vector(value).x, Vector(value).y, Vector(value).z)
-			: Convert.ChangeType(value, type);
+			: Parse(type, value);
 		if (f != null)
 			f.SetValue(target, v);
 		else
@@ -157,10 +149,13 @@ public partial class Host
 		return target;
 	}
 
-	static Vector3 Vector(string value)
+	/// <summary>A value as typed: a number, a word, or x,y,z for a Vector3 or a rotation in Euler angles.</summary>
+	static object Parse(Type type, string value)
 	{
+		if (type != typeof(Vector3) && type != typeof(Quaternion))
+			return Convert.ChangeType(value, type);
 		var n = value.Split(',').Select(float.Parse).ToArray();
-		return new Vector3(n[0], n[1], n[2]);
+		return type == typeof(Vector3) ? new Vector3(n[0], n[1], n[2]) : Quaternion.Euler(n[0], n[1], n[2]);
 	}
 
 	void Show(string name)
@@ -240,10 +235,7 @@ public partial class Host
 			return null;
 		if (type == typeof(AudioClip) || type == typeof(Texture2D))
 		{
-			var made = (UnityEngine.Object)Activator.CreateInstance(type);
-			made.name = name;
-			if (made is AudioClip clip)
-				clip.length = 1;
+			UnityEngine.Object made = type == typeof(AudioClip) ? Clip(name, 1) : new Texture2D { name = name };
 			Share(name, made);
 			return made;
 		}

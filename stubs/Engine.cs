@@ -117,13 +117,13 @@ namespace UnityEngine
 					Step(r);
 			}
 			Message("LateUpdate");
-			foreach (var g in destroys.Distinct().ToList())
+			foreach (var g in destroys.Distinct())
 			{
 				foreach (var t in g.Tree())
 					t.destroyed = true;
-				objects.RemoveAll(o => o.destroyed);
 				Print($"{g.name} destroyed");
 			}
+			objects.RemoveAll(o => o.destroyed);
 			destroys.Clear();
 			Input.EndFrame();
 			if (pendingScene is int n)
@@ -148,6 +148,14 @@ namespace UnityEngine
 				if (name != null)
 					Send(b, name);
 			}
+		}
+
+		/// <summary>Sends a message to every behaviour of an active object.</summary>
+		public static void Send(GameObject g, string name, params object[] args)
+		{
+			if (g.activeInHierarchy)
+				foreach (var b in g.Scripts())
+					Send(b, name, args);
 		}
 
 		/// <summary>Calls a message by name, public or not; one that returns IEnumerator runs as a coroutine.</summary>

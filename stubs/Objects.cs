@@ -77,11 +77,8 @@ namespace UnityEngine
 				if (g.awoken || !g.activeInHierarchy)
 					continue;
 				g.awoken = true;
-				foreach (var b in g.Scripts())
-				{
-					Engine.Send(b, "Awake");
-					Engine.Send(b, "Main");
-				}
+				Engine.Send(g, "Awake");
+				Engine.Send(g, "Main");
 			}
 		}
 
