@@ -44,7 +44,7 @@ public partial class Host
 		Share("botonPlay1", Obj("botonPlay"));
 		Obj("botonPlay2");
 		At(Obj("controles", typeof(posicion_controles)), 0, -100, 0);
-		hidden.UnionWith(new[] { "panel", "botonPlay", "botonPlay2", "controles", "imagenFuel", "imagenNoFuel", "regalo", "Auto2" });
+		hidden.UnionWith(new[] { "panel", "botonPlay", "botonPlay2", "controles", "imagenFuel", "imagenNoFuel", "regalo", "Auto2", "freno" });
 		Share("nivelText", Obj("nivel", typeof(UnityEngine.UI.Text)));
 		Obj("Generador", typeof(generar), typeof(AudioSource));
 		var flowers = new[] { "FlorAmarilla", "FlorRoja", "FlorVioleta", "FlorBlanca" };

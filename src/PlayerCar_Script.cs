@@ -48,8 +48,8 @@ public class PlayerCar_Script : MonoBehaviour{
 		FrontLeftWheel.steerAngle = 16 * Input.GetAxis("Horizontal");
 		FrontRightWheel.steerAngle = 16 * Input.GetAxis("Horizontal");
 		
-		// freno is active for zero or forward input and hidden only while input is negative.
-		if(Input.GetAxis("Vertical") >= 0)
+		// freno is active only while input is negative, as with the touch brake.
+		if(Input.GetAxis("Vertical") < 0)
 			freno.SetActive(true);
 		else
 			freno.SetActive(false);

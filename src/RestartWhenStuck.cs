@@ -30,7 +30,7 @@ public class RestartWhenStuck : MonoBehaviour{
 		foreach(WheelCollider wheel in wheels){
 			rpmSum += Mathf.Abs(wheel.rpm);
 		}
-		// wheels is filled by Main; an empty array gives 0 / 0 = NaN, and the check is false.
+		// wheels is filled by Awake; an empty array gives 0 / 0 = NaN, and the check is false.
 		float averageRPM = rpmSum / wheels.Length;
 	   	// Stuck means average |rpm| over 10 while speed is under 0.1 m/s (sqrMagnitude 0.01).
 	   	return averageRPM > 10 && this.GetComponent<Rigidbody>().velocity.sqrMagnitude < .01f; //10rpm in one direction, but not moving
@@ -51,7 +51,7 @@ public class RestartWhenStuck : MonoBehaviour{
 		this.GetComponent<Rigidbody>().velocity = Vector3.zero;
 	}
 	
-	public virtual void  Main (){
+	public virtual void  Awake (){
 		wheels = GetComponentsInChildren(typeof(WheelCollider));
 	}
 }

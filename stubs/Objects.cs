@@ -67,7 +67,7 @@ namespace UnityEngine
 			Activated();
 		}
 
-		/// <summary>Sends Awake, then Main, to the behaviours of every object of this tree that is active for the first time.</summary>
+		/// <summary>Sends Awake to the behaviours of every object of this tree that is active for the first time.</summary>
 		internal void Activated()
 		{
 			if (Engine.loading)
@@ -78,7 +78,6 @@ namespace UnityEngine
 					continue;
 				g.awoken = true;
 				Engine.Send(g, "Awake");
-				Engine.Send(g, "Main");
 			}
 		}
 

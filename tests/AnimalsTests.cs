@@ -16,8 +16,8 @@ public class AnimalsTests
 		Assert.Contains("Main Camera: field of view 25", lines);
 		Assert.Contains("humo shown", lines);
 		var wrap = lines.SkipWhile(l => l != "humo shown").Skip(1).ToArray();
-		Assert.Equal(new[] { "Animales: stops n, a", "Main Camera: field of view 20", "pollito shown", "tractor hidden", "pollito: animation a", "pollito: animation b queued", "Animales: plays a" }, wrap.Take(7));
-		Assert.StartsWith("Main Camera: active, position (0, 0.3, -2)", wrap[7]);
+		Assert.Equal(new[] { "Animales: stops n, a", "Main Camera: field of view 20", "pollito shown", "tractor hidden", "humo hidden", "pollito: animation a", "pollito: animation b queued", "Animales: plays a" }, wrap.Take(8));
+		Assert.StartsWith("Main Camera: active, position (0, 0.3, -2)", wrap[8]);
 	}
 
 	[Fact]

@@ -15,7 +15,7 @@ public class VehicleTests
 		Assert.Contains("motorTorque 139.211, brakeTorque 0, steerAngle 16,", Shown(lines, "WheelCollider"));
 		Assert.Contains("motorTorque 0, brakeTorque 60, steerAngle 0,", Shown(lines, "WheelCollider", 1));
 		Assert.Contains("pitch 1,", Shown(lines, "AudioSource"));
-		Assert.Equal("freno hidden", lines.Last(l => l != ""));
+		Assert.Equal("freno shown", lines.Last(l => l != ""));
 	}
 
 	[Fact]
