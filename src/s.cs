@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using UnityEngine;
 
 #pragma warning disable 219, 414
