@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 #pragma warning disable 219, 414
@@ -11,15 +10,11 @@ using UnityEngine;
 [Serializable]
 public class s : MonoBehaviour
 {
-    /// <summary>
-    /// Held as object, so each float is boxed on assignment and unboxed by RuntimeServices when the
-    /// colour is built.
-    /// </summary>
-    public object col1;
+    public float col1;
 
-    public object col2;
+    public float col2;
 
-    public object col3;
+    public float col3;
 
     public GameObject botonColor;
 
@@ -49,6 +44,6 @@ public class s : MonoBehaviour
         rend.material.shader = Shader.Find("Reflective/Specular");
         // Reading rend.material gives this renderer its own material copy, so other objects
         // sharing the material keep their colour.
-        rend.material.color = new Color(RuntimeServices.UnboxSingle(col1), RuntimeServices.UnboxSingle(col2), RuntimeServices.UnboxSingle(col3));
+        rend.material.color = new Color(col1, col2, col3);
     }
 }
