@@ -95,26 +95,20 @@ public class animar : MonoBehaviour
     {
         // Incremented before branching, so the first tap sees 1, not 0.
         pag++;
-        {
-            // Copy of the counter, so the reset to 1 in the last branch does not affect the
-            // comparisons in this call.
-            int paso = pag;
-            if (paso == 1)
+            if (pag == 1)
             {
-                {
-                    // Recentres the collider at the origin. Only sizes change after this, so every
-                    // later animal shares this centre.
-                    box_collider.center = new Vector3((float) 0, (float) 0, (float) 0);
-                    // CrossFade blends from the current clip; PlayQueued then returns to clip "b"
-                    // once it ends, so the model never freezes on the last frame.
-                    pollito.GetComponent<Animation>().CrossFade("a");
-                    pollito.GetComponent<Animation>().PlayQueued("b");
-                    GetComponent<AudioSource>().PlayOneShot(a);
-                }
+                // Recentres the collider at the origin. Only sizes change after this, so every
+                // later animal shares this centre.
+                box_collider.center = new Vector3(0, 0, 0);
+                // CrossFade blends from the current clip; PlayQueued then returns to clip "b"
+                // once it ends, so the model never freezes on the last frame.
+                pollito.GetComponent<Animation>().CrossFade("a");
+                pollito.GetComponent<Animation>().PlayQueued("b");
+                GetComponent<AudioSource>().PlayOneShot(a);
             }
             else
             {
-                if (paso == 2)
+                if (pag == 2)
                 {
                     pollito.GetComponent<Animation>().CrossFade("d");
                     pollito.GetComponent<Animation>().PlayQueued("b");
@@ -122,7 +116,7 @@ public class animar : MonoBehaviour
                 }
                 else
                 {
-                    if (paso == 3)
+                    if (pag == 3)
                     {
                         pollito.GetComponent<Animation>().CrossFade("e");
                         pollito.GetComponent<Animation>().PlayQueued("b");
@@ -130,7 +124,7 @@ public class animar : MonoBehaviour
                     }
                     else
                     {
-                        if (paso == 4)
+                        if (pag == 4)
                         {
                             // Fourth tap: loop is set true and never reset here, so it stays on.
                             // Every later PlayOneShot leaves it untouched, and only Stop ends the
@@ -144,7 +138,7 @@ public class animar : MonoBehaviour
                         }
                         else
                         {
-                            if (paso == 5)
+                            if (pag == 5)
                             {
                                 // The clip is reassigned before Stop. Stop alone ends the looping
                                 // clip; one-shots already playing are also cut off by Stop.
@@ -165,7 +159,7 @@ public class animar : MonoBehaviour
                             }
                             else
                             {
-                                if (paso == 6)
+                                if (pag == 6)
                                 {
                                     gallina.GetComponent<Animation>().CrossFade("b");
                                     gallina.GetComponent<Animation>().PlayQueued("c");
@@ -173,7 +167,7 @@ public class animar : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (paso == 7)
+                                    if (pag == 7)
                                     {
                                         // Steps 6 and 7 are identical on purpose of the count:
                                         // each animal gets two cry taps before its looping step.
@@ -183,7 +177,7 @@ public class animar : MonoBehaviour
                                     }
                                     else
                                     {
-                                        if (paso == 8)
+                                        if (pag == 8)
                                         {
                                             gallina.GetComponent<Animation>().CrossFade("a");
                                             GetComponent<AudioSource>().loop = true;
@@ -192,7 +186,7 @@ public class animar : MonoBehaviour
                                         }
                                         else
                                         {
-                                            if (paso == 9)
+                                            if (pag == 9)
                                             {
                                                 GetComponent<AudioSource>().clip = b;
                                                 GetComponent<AudioSource>().Stop();
@@ -207,7 +201,7 @@ public class animar : MonoBehaviour
                                             }
                                             else
                                             {
-                                                if (paso == 10)
+                                                if (pag == 10)
                                                 {
                                                     gallo.GetComponent<Animation>().CrossFade("b");
                                                     gallo.GetComponent<Animation>().PlayQueued("c");
@@ -215,7 +209,7 @@ public class animar : MonoBehaviour
                                                 }
                                                 else
                                                 {
-                                                    if (paso == 11)
+                                                    if (pag == 11)
                                                     {
                                                         gallo.GetComponent<Animation>().CrossFade("b");
                                                         gallo.GetComponent<Animation>().PlayQueued("c");
@@ -223,7 +217,7 @@ public class animar : MonoBehaviour
                                                     }
                                                     else
                                                     {
-                                                        if (paso == 12)
+                                                        if (pag == 12)
                                                         {
                                                             gallo.GetComponent<Animation>().CrossFade("a");
                                                             GetComponent<AudioSource>().loop = true;
@@ -232,7 +226,7 @@ public class animar : MonoBehaviour
                                                         }
                                                         else
                                                         {
-                                                            if (paso == 13)
+                                                            if (pag == 13)
                                                             {
                                                                 GetComponent<AudioSource>().clip = b;
                                                                 GetComponent<AudioSource>().Stop();
@@ -247,7 +241,7 @@ public class animar : MonoBehaviour
                                                             }
                                                             else
                                                             {
-                                                                if (paso == 14)
+                                                                if (pag == 14)
                                                                 {
                                                                     pavo.GetComponent<Animation>().CrossFade("b");
                                                                     pavo.GetComponent<Animation>().PlayQueued("c");
@@ -255,7 +249,7 @@ public class animar : MonoBehaviour
                                                                 }
                                                                 else
                                                                 {
-                                                                    if (paso == 15)
+                                                                    if (pag == 15)
                                                                     {
                                                                         pavo.GetComponent<Animation>().CrossFade("b");
                                                                         pavo.GetComponent<Animation>().PlayQueued("c");
@@ -263,7 +257,7 @@ public class animar : MonoBehaviour
                                                                     }
                                                                     else
                                                                     {
-                                                                        if (paso == 16)
+                                                                        if (pag == 16)
                                                                         {
                                                                             pavo.GetComponent<Animation>().CrossFade("a");
                                                                             GetComponent<AudioSource>().loop = true;
@@ -272,7 +266,7 @@ public class animar : MonoBehaviour
                                                                         }
                                                                         else
                                                                         {
-                                                                            if (paso == 17)
+                                                                            if (pag == 17)
                                                                             {
                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                 GetComponent<AudioSource>().Stop();
@@ -286,7 +280,7 @@ public class animar : MonoBehaviour
                                                                             }
                                                                             else
                                                                             {
-                                                                                if (paso == 18)
+                                                                                if (pag == 18)
                                                                                 {
                                                                                     paloma.GetComponent<Animation>().CrossFade("b");
                                                                                     paloma.GetComponent<Animation>().PlayQueued("c");
@@ -294,7 +288,7 @@ public class animar : MonoBehaviour
                                                                                 }
                                                                                 else
                                                                                 {
-                                                                                    if (paso == 19)
+                                                                                    if (pag == 19)
                                                                                     {
                                                                                         paloma.GetComponent<Animation>().CrossFade("b");
                                                                                         paloma.GetComponent<Animation>().PlayQueued("c");
@@ -302,7 +296,7 @@ public class animar : MonoBehaviour
                                                                                     }
                                                                                     else
                                                                                     {
-                                                                                        if (paso == 20)
+                                                                                        if (pag == 20)
                                                                                         {
                                                                                             paloma.GetComponent<Animation>().CrossFade("a");
                                                                                             GetComponent<AudioSource>().loop = true;
@@ -311,7 +305,7 @@ public class animar : MonoBehaviour
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            if (paso == 21)
+                                                                                            if (pag == 21)
                                                                                             {
                                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                                 GetComponent<AudioSource>().Stop();
@@ -323,7 +317,7 @@ public class animar : MonoBehaviour
                                                                                             }
                                                                                             else
                                                                                             {
-                                                                                                if (paso == 22)
+                                                                                                if (pag == 22)
                                                                                                 {
                                                                                                     gato.GetComponent<Animation>().CrossFade("b");
                                                                                                     gato.GetComponent<Animation>().PlayQueued("c");
@@ -331,7 +325,7 @@ public class animar : MonoBehaviour
                                                                                                 }
                                                                                                 else
                                                                                                 {
-                                                                                                    if (paso == 23)
+                                                                                                    if (pag == 23)
                                                                                                     {
                                                                                                         gato.GetComponent<Animation>().CrossFade("b");
                                                                                                         gato.GetComponent<Animation>().PlayQueued("c");
@@ -339,7 +333,7 @@ public class animar : MonoBehaviour
                                                                                                     }
                                                                                                     else
                                                                                                     {
-                                                                                                        if (paso == 24)
+                                                                                                        if (pag == 24)
                                                                                                         {
                                                                                                             gato.GetComponent<Animation>().CrossFade("a");
                                                                                                             GetComponent<AudioSource>().loop = true;
@@ -348,7 +342,7 @@ public class animar : MonoBehaviour
                                                                                                         }
                                                                                                         else
                                                                                                         {
-                                                                                                            if (paso == 25)
+                                                                                                            if (pag == 25)
                                                                                                             {
                                                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                                                 GetComponent<AudioSource>().Stop();
@@ -360,14 +354,14 @@ public class animar : MonoBehaviour
                                                                                                                 // Field of view is reset to 20 only in the wrap
                                                                                                                 // branch, so this value persists through the dog,
                                                                                                                 // goat and lamb.
-                                                                                                                cam.GetComponent<Camera>().fieldOfView = (float) 25;
+                                                                                                                cam.fieldOfView = 25;
                                                                                                                 perro.SetActive(true);
                                                                                                                 perro.GetComponent<Animation>().PlayQueued("c");
                                                                                                                 GetComponent<AudioSource>().PlayOneShot(a);
                                                                                                             }
                                                                                                             else
                                                                                                             {
-                                                                                                                if (paso == 26)
+                                                                                                                if (pag == 26)
                                                                                                                 {
                                                                                                                     perro.GetComponent<Animation>().CrossFade("b");
                                                                                                                     perro.GetComponent<Animation>().PlayQueued("c");
@@ -375,7 +369,7 @@ public class animar : MonoBehaviour
                                                                                                                 }
                                                                                                                 else
                                                                                                                 {
-                                                                                                                    if (paso == 27)
+                                                                                                                    if (pag == 27)
                                                                                                                     {
                                                                                                                         perro.GetComponent<Animation>().CrossFade("b");
                                                                                                                         perro.GetComponent<Animation>().PlayQueued("c");
@@ -383,7 +377,7 @@ public class animar : MonoBehaviour
                                                                                                                     }
                                                                                                                     else
                                                                                                                     {
-                                                                                                                        if (paso == 28)
+                                                                                                                        if (pag == 28)
                                                                                                                         {
                                                                                                                             perro.GetComponent<Animation>().CrossFade("a");
                                                                                                                             GetComponent<AudioSource>().loop = true;
@@ -392,7 +386,7 @@ public class animar : MonoBehaviour
                                                                                                                         }
                                                                                                                         else
                                                                                                                         {
-                                                                                                                            if (paso == 29)
+                                                                                                                            if (pag == 29)
                                                                                                                             {
                                                                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                                                                 GetComponent<AudioSource>().Stop();
@@ -404,7 +398,7 @@ public class animar : MonoBehaviour
                                                                                                                             }
                                                                                                                             else
                                                                                                                             {
-                                                                                                                                if (paso == 30)
+                                                                                                                                if (pag == 30)
                                                                                                                                 {
                                                                                                                                     cabra.GetComponent<Animation>().CrossFade("b");
                                                                                                                                     cabra.GetComponent<Animation>().PlayQueued("c");
@@ -412,7 +406,7 @@ public class animar : MonoBehaviour
                                                                                                                                 }
                                                                                                                                 else
                                                                                                                                 {
-                                                                                                                                    if (paso == 31)
+                                                                                                                                    if (pag == 31)
                                                                                                                                     {
                                                                                                                                         cabra.GetComponent<Animation>().CrossFade("b");
                                                                                                                                         cabra.GetComponent<Animation>().PlayQueued("c");
@@ -420,7 +414,7 @@ public class animar : MonoBehaviour
                                                                                                                                     }
                                                                                                                                     else
                                                                                                                                     {
-                                                                                                                                        if (paso == 32)
+                                                                                                                                        if (pag == 32)
                                                                                                                                         {
                                                                                                                                             cabra.GetComponent<Animation>().CrossFade("a");
                                                                                                                                             GetComponent<AudioSource>().loop = true;
@@ -429,7 +423,7 @@ public class animar : MonoBehaviour
                                                                                                                                         }
                                                                                                                                         else
                                                                                                                                         {
-                                                                                                                                            if (paso == 33)
+                                                                                                                                            if (pag == 33)
                                                                                                                                             {
                                                                                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                                                                                 GetComponent<AudioSource>().Stop();
@@ -441,7 +435,7 @@ public class animar : MonoBehaviour
                                                                                                                                             }
                                                                                                                                             else
                                                                                                                                             {
-                                                                                                                                                if (paso == 34)
+                                                                                                                                                if (pag == 34)
                                                                                                                                                 {
                                                                                                                                                     cordero.GetComponent<Animation>().CrossFade("b");
                                                                                                                                                     cordero.GetComponent<Animation>().PlayQueued("c");
@@ -449,7 +443,7 @@ public class animar : MonoBehaviour
                                                                                                                                                 }
                                                                                                                                                 else
                                                                                                                                                 {
-                                                                                                                                                    if (paso == 35)
+                                                                                                                                                    if (pag == 35)
                                                                                                                                                     {
                                                                                                                                                         cordero.GetComponent<Animation>().CrossFade("b");
                                                                                                                                                         cordero.GetComponent<Animation>().PlayQueued("c");
@@ -457,7 +451,7 @@ public class animar : MonoBehaviour
                                                                                                                                                     }
                                                                                                                                                     else
                                                                                                                                                     {
-                                                                                                                                                        if (paso == 36)
+                                                                                                                                                        if (pag == 36)
                                                                                                                                                         {
                                                                                                                                                             cordero.GetComponent<Animation>().CrossFade("a");
                                                                                                                                                             GetComponent<AudioSource>().loop = true;
@@ -466,27 +460,27 @@ public class animar : MonoBehaviour
                                                                                                                                                         }
                                                                                                                                                         else
                                                                                                                                                         {
-                                                                                                                                                            if (paso == 37)
+                                                                                                                                                            if (pag == 37)
                                                                                                                                                             {
                                                                                                                                                                 // Camera is raised 0.8 units for the cow and bull.
                                                                                                                                                                 // The wrap branch lowers it by the same 0.8, so the
                                                                                                                                                                 // two moves must stay equal or the view drifts each
                                                                                                                                                                 // cycle.
-                                                                                                                                                                cam.transform.Translate((float) 0, (float) 0.8f, (float) 0);
+                                                                                                                                                                cam.transform.Translate(0, 0.8f, 0);
                                                                                                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                                                                                                 GetComponent<AudioSource>().Stop();
                                                                                                                                                                 box_collider.size = new Vector3(0.3f, 1.6f, 0.98f);
                                                                                                                                                                 cordero.SetActive(false);
                                                                                                                                                                 // Wider 50 degree view to fit the large cow and
                                                                                                                                                                 // bull.
-                                                                                                                                                                cam.GetComponent<Camera>().fieldOfView = (float) 50;
+                                                                                                                                                                cam.fieldOfView = 50;
                                                                                                                                                                 vaca.SetActive(true);
                                                                                                                                                                 vaca.GetComponent<Animation>().PlayQueued("c");
                                                                                                                                                                 GetComponent<AudioSource>().PlayOneShot(a);
                                                                                                                                                             }
                                                                                                                                                             else
                                                                                                                                                             {
-                                                                                                                                                                if (paso == 38)
+                                                                                                                                                                if (pag == 38)
                                                                                                                                                                 {
                                                                                                                                                                     vaca.GetComponent<Animation>().CrossFade("b");
                                                                                                                                                                     vaca.GetComponent<Animation>().PlayQueued("c");
@@ -494,7 +488,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                 }
                                                                                                                                                                 else
                                                                                                                                                                 {
-                                                                                                                                                                    if (paso == 39)
+                                                                                                                                                                    if (pag == 39)
                                                                                                                                                                     {
                                                                                                                                                                         vaca.GetComponent<Animation>().CrossFade("b");
                                                                                                                                                                         vaca.GetComponent<Animation>().PlayQueued("c");
@@ -502,7 +496,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                     }
                                                                                                                                                                     else
                                                                                                                                                                     {
-                                                                                                                                                                        if (paso == 40)
+                                                                                                                                                                        if (pag == 40)
                                                                                                                                                                         {
                                                                                                                                                                             vaca.GetComponent<Animation>().CrossFade("a");
                                                                                                                                                                             GetComponent<AudioSource>().loop = true;
@@ -511,7 +505,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                         }
                                                                                                                                                                         else
                                                                                                                                                                         {
-                                                                                                                                                                            if (paso == 41)
+                                                                                                                                                                            if (pag == 41)
                                                                                                                                                                             {
                                                                                                                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                                                                                                                 GetComponent<AudioSource>().Stop();
@@ -525,7 +519,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                             }
                                                                                                                                                                             else
                                                                                                                                                                             {
-                                                                                                                                                                                if (paso == 42)
+                                                                                                                                                                                if (pag == 42)
                                                                                                                                                                                 {
                                                                                                                                                                                     toro.GetComponent<Animation>().CrossFade("b");
                                                                                                                                                                                     toro.GetComponent<Animation>().PlayQueued("c");
@@ -533,7 +527,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                                 }
                                                                                                                                                                                 else
                                                                                                                                                                                 {
-                                                                                                                                                                                    if (paso == 43)
+                                                                                                                                                                                    if (pag == 43)
                                                                                                                                                                                     {
                                                                                                                                                                                         toro.GetComponent<Animation>().CrossFade("b");
                                                                                                                                                                                         toro.GetComponent<Animation>().PlayQueued("c");
@@ -541,7 +535,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                                     }
                                                                                                                                                                                     else
                                                                                                                                                                                     {
-                                                                                                                                                                                        if (paso == 44)
+                                                                                                                                                                                        if (pag == 44)
                                                                                                                                                                                         {
                                                                                                                                                                                             toro.GetComponent<Animation>().CrossFade("a");
                                                                                                                                                                                             GetComponent<AudioSource>().loop = true;
@@ -552,7 +546,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                                         {
                                                                                                                                                                                             // Tractor step: the collider keeps the bull's size,
                                                                                                                                                                                             // since no resize happens here.
-                                                                                                                                                                                            if (paso == 45)
+                                                                                                                                                                                            if (pag == 45)
                                                                                                                                                                                             {
                                                                                                                                                                                                 GetComponent<AudioSource>().clip = b;
                                                                                                                                                                                                 GetComponent<AudioSource>().Stop();
@@ -567,7 +561,7 @@ public class animar : MonoBehaviour
                                                                                                                                                                                                 // Engine clip n replaces b as the looping clip; loop
                                                                                                                                                                                                 // is still true from earlier steps but is set again
                                                                                                                                                                                                 // in case this is reached with it off.
-                                                                                                                                                                                                if (paso == 46)
+                                                                                                                                                                                                if (pag == 46)
                                                                                                                                                                                                 {
                                                                                                                                                                                                     GetComponent<AudioSource>().loop = true;
                                                                                                                                                                                                     GetComponent<AudioSource>().clip = n;
@@ -582,14 +576,14 @@ public class animar : MonoBehaviour
                                                                                                                                                                                                     // past it. It undoes every per-cycle change: camera
                                                                                                                                                                                                     // height, looping sound, collider size, field of
                                                                                                                                                                                                     // view, which model is visible and the smoke.
-                                                                                                                                                                                                    cam.transform.Translate((float) 0, (float) -0.8f, (float) 0);
+                                                                                                                                                                                                    cam.transform.Translate(0, -0.8f, 0);
                                                                                                                                                                                                     GetComponent<AudioSource>().clip = b;
                                                                                                                                                                                                     GetComponent<AudioSource>().Stop();
                                                                                                                                                                                                     // Collider is resized to the chick's size, which
                                                                                                                                                                                                     // differs from the inspector size used on the very
                                                                                                                                                                                                     // first pass.
                                                                                                                                                                                                     box_collider.size = new Vector3(0.06f, 0.17f, 0.06f);
-                                                                                                                                                                                                    cam.GetComponent<Camera>().fieldOfView = (float) 20;
+                                                                                                                                                                                                    cam.fieldOfView = 20;
                                                                                                                                                                                                     // All models are set explicitly rather than only the
                                                                                                                                                                                                     // tractor, so the state is correct whatever was left
                                                                                                                                                                                                     // active.
@@ -660,6 +654,5 @@ public class animar : MonoBehaviour
                     }
                 }
             }
-        }
     }
 }
