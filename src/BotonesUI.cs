@@ -58,7 +58,7 @@ public class BotonesUI : MonoBehaviour{
 		toro.SetActive(false);
 		
 		// camara del tractor
-		((SmoothFollow)GameObject.Find ("Main Camera").GetComponent("SmoothFollow")).enabled = true;
+		GameObject.Find ("Main Camera").GetComponent<SmoothFollow>().enabled = true;
 		// SmoothFollow.target is static, so every SmoothFollow follows this. An active object
 		// tagged target1 is required, otherwise .transform is read on null.
 		SmoothFollow.target = GameObject.FindGameObjectWithTag("target1").transform;
@@ -70,7 +70,7 @@ public class BotonesUI : MonoBehaviour{
 		controles.SetActive(true);
 
 		// se apaga la musica
-		((AudioSource)((GameObject)GameObject.Find ("Main Camera")).GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().Stop();
+		GameObject.Find ("Main Camera").GetComponent<AudioSource>().Stop();
 		
 		// permitimos el paso de los enemigos
 		datos.encendido = true;
@@ -87,15 +87,15 @@ public class BotonesUI : MonoBehaviour{
 		GetComponent<AudioSource>().PlayOneShot(boton);
 
 		// movimiento del toro
-		((NavMeshAgent)GameObject.Find ("Toro").GetComponent(typeof(NavMeshAgent))).enabled = true;
-		((agente)GameObject.Find ("Toro").GetComponent("agente")).enabled = true;
+		GameObject.Find ("Toro").GetComponent<NavMeshAgent>().enabled = true;
+		GameObject.Find ("Toro").GetComponent<agente>().enabled = true;
 		
 		//camara carro
-		((SmoothFollow)GameObject.Find ("Main Camera").GetComponent("SmoothFollow")).enabled = true;
+		GameObject.Find ("Main Camera").GetComponent<SmoothFollow>().enabled = true;
 		SmoothFollow.target = GameObject.FindGameObjectWithTag("target1").transform;
 		
 		// Sonido
-		((AudioSource)GameObject.Find ("Main Camera").GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().Stop();
+		GameObject.Find ("Main Camera").GetComponent<AudioSource>().Stop();
 		
 		//tracktor
 		botonPlay.SetActive(false);

@@ -90,8 +90,7 @@ public class datos : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        bool a = true;
-        if (global::datos.encendido == a)
+        if (global::datos.encendido)
         {
             // The bar is drawn before the drain, so it shows the value from before this frame's
             // decrease.
@@ -163,7 +162,7 @@ public class datos : MonoBehaviour
         flor2.text = global::datos.florro.ToString();
         flor3.text = global::datos.florvi.ToString();
         flor4.text = global::datos.florbl.ToString();
-        yield return new WaitForSeconds((float) 2);
+        yield return new WaitForSeconds(2);
         if (global::datos.floram == 0 && global::datos.florro == 0 && global::datos.florvi == 0 && global::datos.florbl == 0)
         {
             NuevoNivel();
@@ -175,7 +174,7 @@ public class datos : MonoBehaviour
     /// </summary>
     public virtual IEnumerator CargaNivel()
     {
-        yield return new WaitForSeconds((float) 2);
+        yield return new WaitForSeconds(2);
         SceneManager.LoadScene(5);
     }
 }

@@ -8,7 +8,7 @@ public class agente : MonoBehaviour{
  	
  	// para detectar el objetivo
   	public virtual void Start (){
-  		ak = (NavMeshAgent)transform.GetComponent("NavMeshAgent");
+  		ak = transform.GetComponent<NavMeshAgent>();
   		// Start resets destino to the Player-tagged object, overriding any earlier value.
   		destino = GameObject.FindGameObjectWithTag("Player").transform;	
   	}

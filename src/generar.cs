@@ -33,12 +33,12 @@ public class generar : MonoBehaviour
 	
 
 	public  void  Update () 
-	{	bool a = true;
+	{
 		// Past 1 second this stops counting, so only the bonus blocks below push segundos higher.
 		if (segundos <= 1)
 			segundos += Time.deltaTime;
 		//Al llegar a 10 niveles salen más flores de lo normal
-		if (masFlores == a && carga.niveles == 10) 
+		if (masFlores == true && carga.niveles == 10) 
 		{
 		    segundos += Time.deltaTime;
 			SpawnObject ();

@@ -116,7 +116,6 @@ namespace UnityEngine
 		internal override bool alive => gameObject.alive;
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
 		public Component[] GetComponentsInChildren(Type type) => gameObject.GetComponentsInChildren(type);
 
 		internal virtual Component Clone() => (Component)MemberwiseClone();
