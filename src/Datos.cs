@@ -76,12 +76,12 @@ public class datos : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        global::datos.encendido = false;
-        global::datos.barNumber = 1;
-        global::datos.floram = 1;
-        global::datos.florro = 1;
-        global::datos.florvi = 1;
-        global::datos.florbl = 1;
+        encendido = false;
+        barNumber = 1;
+        floram = 1;
+        florro = 1;
+        florvi = 1;
+        florbl = 1;
     }
 
     /// <summary>
@@ -90,16 +90,16 @@ public class datos : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (global::datos.encendido)
+        if (encendido)
         {
             // The bar is drawn before the drain, so it shows the value from before this frame's
             // decrease.
-            imageBar.fillAmount = global::datos.barNumber;
-            global::datos.barNumber -= Time.deltaTime / 100;
+            imageBar.fillAmount = barNumber;
+            barNumber -= Time.deltaTime / 100;
         }
 
         // Low-fuel warning shows below 0.3, which is about 30 seconds left at the drain rate.
-        if (!(global::datos.barNumber >= 0.3f))
+        if (!(barNumber >= 0.3f))
         {
             imagenFuel.SetActive(true);
         }
@@ -110,7 +110,7 @@ public class datos : MonoBehaviour
 
         // Once fuel goes below zero this runs every frame and starts a new CargaNivel coroutine
         // each time until the scene changes.
-        if (!(global::datos.barNumber >= 0))
+        if (!(barNumber >= 0))
         {
             imagenNoFuel.SetActive(true);
             GetComponent<AudioSource>().Stop();
@@ -129,20 +129,20 @@ public class datos : MonoBehaviour
         lt.color = new Color(UnityEngine.Random.value, UnityEngine.Random.value, UnityEngine.Random.value);
         // Random.Range with int bounds excludes the upper one, so each count is 0, 1 or 2. All
         // four can be 0, and then LeeTexto's check starts another level 2 seconds later.
-        global::datos.numflor1 = UnityEngine.Random.Range(0, 3);
-        global::datos.numflor2 = UnityEngine.Random.Range(0, 3);
-        global::datos.numflor3 = UnityEngine.Random.Range(0, 3);
-        global::datos.numflor4 = UnityEngine.Random.Range(0, 3);
-        global::datos.floram = global::datos.numflor1;
-        global::datos.florro = global::datos.numflor2;
-        global::datos.florvi = global::datos.numflor3;
-        global::datos.florbl = global::datos.numflor4;
-        nivel.text = global::carga.niveles.ToString();
+        numflor1 = UnityEngine.Random.Range(0, 3);
+        numflor2 = UnityEngine.Random.Range(0, 3);
+        numflor3 = UnityEngine.Random.Range(0, 3);
+        numflor4 = UnityEngine.Random.Range(0, 3);
+        floram = numflor1;
+        florro = numflor2;
+        florvi = numflor3;
+        florbl = numflor4;
+        nivel.text = carga.niveles.ToString();
         // Every new level refills the tank to full.
-        global::datos.barNumber = 1;
+        barNumber = 1;
         // Only at level 2 are the fuel alarm, the can and the gift shown; the equality means it
         // never repeats on later levels.
-        if (global::carga.niveles == 2)
+        if (carga.niveles == 2)
         {
             GetComponent<AudioSource>().PlayOneShot(alarmaFuel);
             Instantiate(bidon, posicionBidon.position, posicionBidon.rotation);
@@ -158,12 +158,12 @@ public class datos : MonoBehaviour
     /// </summary>
     public virtual IEnumerator LeeTexto()
     {
-        flor1.text = global::datos.floram.ToString();
-        flor2.text = global::datos.florro.ToString();
-        flor3.text = global::datos.florvi.ToString();
-        flor4.text = global::datos.florbl.ToString();
+        flor1.text = floram.ToString();
+        flor2.text = florro.ToString();
+        flor3.text = florvi.ToString();
+        flor4.text = florbl.ToString();
         yield return new WaitForSeconds(2);
-        if (global::datos.floram == 0 && global::datos.florro == 0 && global::datos.florvi == 0 && global::datos.florbl == 0)
+        if (floram == 0 && florro == 0 && florvi == 0 && florbl == 0)
         {
             NuevoNivel();
         }

@@ -36,8 +36,8 @@ public class carga : MonoBehaviour
         StartCoroutine(CargarSiguienteEscena());
         // Every scene using this script resets the counter to 0, so the count restarts on each
         // pass through it, and with it the level-10 flower bonus.
-        global::carga.niveles = 0;
-        global::generar.masFlores = true;
+        niveles = 0;
+        generar.masFlores = true;
     }
 
     public virtual IEnumerator CargarSiguienteEscena()

@@ -41,9 +41,9 @@ public class colisiones : MonoBehaviour
         {
             // A flower is counted only while that colour still has a positive count; extra flowers
             // give the "auch" sound and do not go below zero.
-            if (global::datos.floram > 0)
+            if (datos.floram > 0)
             {
-                global::datos.floram--;
+                datos.floram--;
                 // LeeTexto refreshes the counts and, after 2 seconds, may also start a new level.
                 StartCoroutine(this.datos.LeeTexto());
                 GetComponent<AudioSource>().PlayOneShot(flor);
@@ -60,9 +60,9 @@ public class colisiones : MonoBehaviour
 
         if (otro.GetComponent<Collider>().tag == "flor2")
         {
-            if (global::datos.florro > 0)
+            if (datos.florro > 0)
             {
-                global::datos.florro--;
+                datos.florro--;
                 StartCoroutine(this.datos.LeeTexto());
                 GetComponent<AudioSource>().PlayOneShot(flor);
             }
@@ -77,9 +77,9 @@ public class colisiones : MonoBehaviour
 
         if (otro.GetComponent<Collider>().tag == "flor3")
         {
-            if (global::datos.florvi > 0)
+            if (datos.florvi > 0)
             {
-                global::datos.florvi--;
+                datos.florvi--;
                 StartCoroutine(this.datos.LeeTexto());
                 GetComponent<AudioSource>().PlayOneShot(flor);
             }
@@ -94,9 +94,9 @@ public class colisiones : MonoBehaviour
 
         if (otro.GetComponent<Collider>().tag == "flor4")
         {
-            if (global::datos.florbl > 0)
+            if (datos.florbl > 0)
             {
-                global::datos.florbl--;
+                datos.florbl--;
                 StartCoroutine(this.datos.LeeTexto());
                 GetComponent<AudioSource>().PlayOneShot(flor);
             }
@@ -112,7 +112,7 @@ public class colisiones : MonoBehaviour
         if (otro.GetComponent<Collider>().tag == "gasoil")
         {
             // Refuel sets the tank to full (1), the same scale as the fuel bar's fillAmount.
-            global::datos.barNumber = 1;
+            datos.barNumber = 1;
             GetComponent<AudioSource>().PlayOneShot(flor);
             Destroy(otro.GetComponent<Collider>().gameObject);
         }
@@ -128,7 +128,7 @@ public class colisiones : MonoBehaviour
         // All four counts at zero start a new level at once. LeeTexto repeats this check 2 seconds
         // later, so NuevoNivel can run twice for one completion if the counts are still zero by
         // then.
-        if (global::datos.floram == 0 && global::datos.florro == 0 && global::datos.florvi == 0 && global::datos.florbl == 0)
+        if (datos.floram == 0 && datos.florro == 0 && datos.florvi == 0 && datos.florbl == 0)
         {
             this.datos.NuevoNivel();
         }
