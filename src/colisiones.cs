@@ -37,7 +37,7 @@ public class colisiones : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider otro)
     {
-        if (otro.GetComponent<Collider>().tag == "flor1")
+        if (otro.tag == "flor1")
         {
             // A flower is counted only while that colour still has a positive count; extra flowers
             // give the "auch" sound and do not go below zero.
@@ -55,10 +55,10 @@ public class colisiones : MonoBehaviour
 
             // The burst effect is spawned and the flower destroyed whether or not it was counted.
             Instantiate(parAm, transform.position, transform.rotation);
-            Destroy(otro.GetComponent<Collider>().gameObject);
+            Destroy(otro.gameObject);
         }
 
-        if (otro.GetComponent<Collider>().tag == "flor2")
+        if (otro.tag == "flor2")
         {
             if (datos.florro > 0)
             {
@@ -72,10 +72,10 @@ public class colisiones : MonoBehaviour
             }
 
             Instantiate(parRo, transform.position, transform.rotation);
-            Destroy(otro.GetComponent<Collider>().gameObject);
+            Destroy(otro.gameObject);
         }
 
-        if (otro.GetComponent<Collider>().tag == "flor3")
+        if (otro.tag == "flor3")
         {
             if (datos.florvi > 0)
             {
@@ -89,10 +89,10 @@ public class colisiones : MonoBehaviour
             }
 
             Instantiate(parVi, transform.position, transform.rotation);
-            Destroy(otro.GetComponent<Collider>().gameObject);
+            Destroy(otro.gameObject);
         }
 
-        if (otro.GetComponent<Collider>().tag == "flor4")
+        if (otro.tag == "flor4")
         {
             if (datos.florbl > 0)
             {
@@ -106,18 +106,18 @@ public class colisiones : MonoBehaviour
             }
 
             Instantiate(parBl, transform.position, transform.rotation);
-            Destroy(otro.GetComponent<Collider>().gameObject);
+            Destroy(otro.gameObject);
         }
 
-        if (otro.GetComponent<Collider>().tag == "gasoil")
+        if (otro.tag == "gasoil")
         {
             // Refuel sets the tank to full (1), the same scale as the fuel bar's fillAmount.
             datos.barNumber = 1;
             GetComponent<AudioSource>().PlayOneShot(flor);
-            Destroy(otro.GetComponent<Collider>().gameObject);
+            Destroy(otro.gameObject);
         }
 
-        if (otro.GetComponent<Collider>().tag == "toro")
+        if (otro.tag == "toro")
         {
             // The tractor is only hidden, not destroyed; this script keeps running if it sits on
             // another object.

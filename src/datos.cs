@@ -99,7 +99,7 @@ public class datos : MonoBehaviour
         }
 
         // Low-fuel warning shows below 0.3, which is about 30 seconds left at the drain rate.
-        if (!(barNumber >= 0.3f))
+        if (barNumber < 0.3f)
         {
             imagenFuel.SetActive(true);
         }
@@ -110,7 +110,7 @@ public class datos : MonoBehaviour
 
         // Once fuel goes below zero this runs every frame and starts a new CargaNivel coroutine
         // each time until the scene changes.
-        if (!(barNumber >= 0))
+        if (barNumber < 0)
         {
             imagenNoFuel.SetActive(true);
             GetComponent<AudioSource>().Stop();
