@@ -10,8 +10,6 @@ using UnityEngine;
 [Serializable]
 public class colisiones : MonoBehaviour
 {
-    private GameObject explota;
-
     public GameObject tractor;
 
     public GameObject destruido;
@@ -122,7 +120,7 @@ public class colisiones : MonoBehaviour
             // The tractor is only hidden, not destroyed; this script keeps running if it sits on
             // another object.
             tractor.SetActive(false);
-            explota = (GameObject) Instantiate(destruido, transform.position, transform.rotation);
+            Instantiate(destruido, transform.position, transform.rotation);
         }
 
         // All four counts at zero start a new level at once. LeeTexto repeats this check 2 seconds
